@@ -154,7 +154,7 @@ public static class Mathf {
       return Math.Clamp(value, min, max);
    }
    public static float Round (float f) {
-      return (float)Math.Round(f);
+      return MathF.Round(f);
    }
 }
 public static class Debug {
@@ -226,7 +226,7 @@ public static class Engine {
       var boxes = Boxes();
       foreach (var a in boxes)
          foreach (var b in boxes)
-            if ((object)a != b && a && b && Overlap(a, b))
+            if (a != b && a && b && Overlap(a, b))
                foreach (var script in a.gameObject.components.OfType<MonoBehaviour>())
                   Send(script, "OnTriggerEnter", b);
       foreach (var b in scripts)
