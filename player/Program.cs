@@ -37,8 +37,8 @@ public class Program {
       var timer = new GameObject("TimerText", typeof(GUIText), typeof(Timer));
       var dispenser = new GameObject("Dispenser", typeof(Dispenser));
       var colours = new[] { "Rosso", "Arancio", "Giallo", "Verde", "Blu", "Viola" };
-      var coins = new Transform[6];
-      for (int i = 0; i < 6; i++) {
+      var coins = new Transform[colours.Length];
+      for (int i = 0; i < colours.Length; i++) {
          var coin = new GameObject("Coin" + colours[i], typeof(BoxCollider), typeof(Coin));
          ((Coin)coin.GetComponent(typeof(Coin))).slotColor = "Slot" + colours[i];
          Engine.level.Remove(coin);
